@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class PlayerController : MonoBehaviour
+{
+	int score = 0;
+
+	void Update ()
+	{
+		transform.localRotation *= Quaternion.Euler( 0, 100f * Input.GetAxis( "Mouse X" ) * Time.fixedDeltaTime, 0 );
+	}
+
+	/// <summary>
+	/// Any trigger not tagged Pickup, including hazards, restarts the level.
+	/// </summary>
+	void OnTriggerEnter(Collider pickup)
+	{
+		if (pickup.tag == "Pickup")
+		{
+			score += 1;
+			// The pickup's own Kill method destroys it.
+			pickup.SendMessage ("Kill");
+		}
+
+		else
+		{
+			Debug.Log (score);
+			Kill ();
+		}
+	}
+
+	void Kill ()
+	{
+		Application.LoadLevel (0);
+	}
+}
