@@ -12,13 +12,13 @@ public class PlayerController : MonoBehaviour
 	/// <summary>
 	/// Any trigger not tagged Pickup, including hazards, restarts the level.
 	/// </summary>
-	void OnTriggerEnter(Collider pickup)
+	void OnTriggerEnter(Collider other)
 	{
-		if (pickup.tag == "Pickup")
+		if (other.tag == "Pickup")
 		{
 			score += 1;
 			// The pickup's own Kill method destroys it.
-			pickup.SendMessage ("Kill");
+			other.SendMessage ("Kill");
 		}
 
 		else
