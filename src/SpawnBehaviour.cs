@@ -55,11 +55,11 @@ public class SpawnBehaviour : MonoBehaviour
 				break;
 		
 			case 3:
-				spawnRigidbody.AddForce ( Invert() * Vector3.down * Random.Range(010f, 500f));
+				spawnRigidbody.AddForce ( Invert() * Vector3.down * Random.Range(10f, 500f));
 				break;
 
 			case 4:
-				spawnRigidbody.AddForce ( Invert() * Vector3.forward * Random.Range(010f, 500f));
+				spawnRigidbody.AddForce ( Invert() * Vector3.forward * Random.Range(10f, 500f));
 				break;
 		
 			case 5:
