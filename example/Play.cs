@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// The start: builds the level that the scripts expect and plays it
+// Builds the level that the scripts expect and plays it
 public static class Play
 {
 	public static void Level ()
